@@ -1,0 +1,5 @@
+namespace IOManagerSpace
+{
+    public enum ConnectionType
+    { None, Tcp, Serial, Internet }
+}

@@ -1,0 +1,7 @@
+namespace IOManagerSpace
+{
+    public interface IParentIO
+    {
+        void ShowProgress(IOResponse status);
+    }
+}

@@ -1,0 +1,7 @@
+namespace IOManagerSpace
+{
+    public enum Status
+    {
+        SUCCESS, FAILED, CANCELLED
+    }
+}

@@ -1,0 +1,7 @@
+using IxneTro;
+
+namespace IxneTro
+{
+	public enum FirmwareDataRequest {Versions, MCAFirmware, ACAFirmware, KLKFirmware, ZXPFirmware}
+	public enum ControllerType {ACAE5, ZXPE5, MCAC5, Unknown, MCAC3}
+}

@@ -1,0 +1,14 @@
+namespace RVDefs
+{
+	public enum MetaDataFields
+	{
+		PlaylistName,
+		ChannelName,
+		ChannelNumber,
+		Genre,
+		ArtistName,
+		ComposerName,
+		AlbumName,
+		SongName
+	};
+}

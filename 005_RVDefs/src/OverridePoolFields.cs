@@ -1,0 +1,11 @@
+namespace RVDefs
+{
+	public enum OverridePoolFields
+	{
+		Name,
+		Zone,
+		Source,
+		Key,
+		Command
+	};
+}

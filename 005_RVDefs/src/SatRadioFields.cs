@@ -1,0 +1,12 @@
+namespace RVDefs
+{
+	public enum SatRadioFields
+	{
+		RadioId, 
+		AntennaStatus, 
+		SignalStrength,
+		ChanLockStatus,
+		ChanLockCode, 
+		DiagnosticControl
+	};
+}

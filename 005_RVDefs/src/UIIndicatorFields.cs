@@ -1,0 +1,13 @@
+namespace RVDefs
+{
+	public enum UIIndicatorFields
+	{
+		Bargraph,
+		DNDIcon,
+		SharedIcon,
+		SysOnIcon,
+		PartyIcon,
+		MasterIcon,
+		BackgroundColor
+	}
+}

@@ -160,7 +160,7 @@ namespace IOManagerSpace
         private IOManager()
         {
             InitializeComponent();
-            this.keepAliveResponse = new MappedElement(SetKeepAlive, "keepAliveResponse");
+            this.keepAliveResponse = new MappedElement(SetKeepAlive, "KeepAlive");
         }
         #endregion
 

@@ -9,6 +9,7 @@ using Russound.Hash;
 using System.IO.Ports;
 using ControllerProperties;
 using System.Windows.Forms;
+using CAV3Finder;
 
 namespace IOManagerSpace
 {

@@ -11,6 +11,7 @@ using System.Drawing.Drawing2D;
 
 using RVCLISharp;
 using RVDefs;
+using Properties = IXBERIO.Properties;
 
 #endregion
 
@@ -23,7 +24,7 @@ namespace FenvaVel
     /// This form has two states (real-time and offline) and all options are
     /// pertinent to the current program state
     /// </remarks>
-    public class QuickStart : ACAE5Interface
+    public partial class QuickStart : ACAE5Interface
     {
         #region Members
 
@@ -409,7 +410,7 @@ namespace FenvaVel
             try
             {
                 //generate an unlock code
-                Selterio.Hash.Generate generate = new Selterio.Hash.Generate();
+                Russound.Hash.Generate generate = new Russound.Hash.Generate();
                 string gen = generate.CreateUnlockCode(mac_address);
 
                 //compare the codes

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Xml = System.Xml;
 using System.Drawing.Drawing2D;
+using Properties = IXBERIO.Properties;
 
 namespace IxneTro
 {

@@ -5,8 +5,8 @@ namespace RVCLISharp
 	/// </summary>
 	public enum ConnectionType
 	{
-		IP = 0,
-		Serial = 1,
-		Internet = 2,
+		ETHERNET = 0,
+		SERIAL = 1,
+		INTERNET = 2,
 	}
 }

@@ -400,7 +400,7 @@ namespace RVCLISharp
 		{
 			get
 			{
-				if ( myType == ConnectionType.IP ) {
+				if ( myType == ConnectionType.ETHERNET ) {
 					if ( myclient == null ) return false;
 					return (networkStream != null);
 				}
@@ -451,7 +451,7 @@ namespace RVCLISharp
 
 				myclient = new SecureTcpClient(Address, myPortNum);
 
-				myType = ConnectionType.IP;
+				myType = ConnectionType.ETHERNET;
 
 				rvcliTimeout = new Timer();
 				rvcliTimeout.Interval = tcp_timeout;
@@ -486,7 +486,7 @@ namespace RVCLISharp
 
 				myclient = new SecureTcpClient("10.0.3.57", 50127);
 
-				myType = ConnectionType.IP;
+				myType = ConnectionType.ETHERNET;
 
 				rvcliTimeout = new Timer();
 				rvcliTimeout.Interval = tcp_timeout;
@@ -519,7 +519,7 @@ namespace RVCLISharp
 				catch (Exception) {;}
 			}
 
-			myType = ConnectionType.Serial;
+			myType = ConnectionType.SERIAL;
 
 			if ( search ) {
                 ACAE5Interface temp = Interface;
@@ -670,7 +670,7 @@ namespace RVCLISharp
 		{
 			if ( showingError ) return;
 
-			if ( myType == ConnectionType.Serial ) {
+			if ( myType == ConnectionType.SERIAL ) {
 				if ( !mySerialPort.IsOpen ) {
 					ConnectionLost();
 					return;

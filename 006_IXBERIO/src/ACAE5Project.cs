@@ -48,11 +48,11 @@ namespace IXBERIO
             myCLI = new RVCLI(this, IXBERIO.Properties.Resources.PRODUCT_NAME);
 
             String ew;
-            QuickStart qs = new QuickStart(this, QuickStartType.DEFAULT);
+            QuickStart qs = new QuickStart(this, QuickStartType.Full);
 
             myCLI.Interface = this;
 
-            qs.EntryMethod = ProgramEntryMethod.INTERNET;
+            qs.EntryMethod = ProgramEntryMethod.FromDevice;
             InitNewFeaturesList();
             InitializeNotifyIcon();
 
@@ -60,7 +60,7 @@ namespace IXBERIO
             IsConnected = IsOnline;
             if (args[0] == "ETH")
             {
-                qs.ConnectionType = ConnectionType.ET;
+                qs.ConnectionType = ConnectionType.ETHERNET;
                 myCLI.Address = args[1];
                 myCLI.OpenIPConnection(false);
             }
@@ -71,7 +71,7 @@ namespace IXBERIO
 
                 if (args.Length >= 2)
                 {
-                    qs.EntryMethod = ProgramEntryMethod.FILE;
+                    qs.EntryMethod = ProgramEntryMethod.SavedFile;
                     ew = args[1];
                     for (int i = 2; i < args.Length; ++i)
                         ew += " " + args[i];
@@ -90,11 +90,11 @@ namespace IXBERIO
                     OpenProjectFile(myFileName);
                 }
                 else
-                    qs.EntryMethod = ProgramEntryMethod.NEW;
+                    qs.EntryMethod = ProgramEntryMethod.NewFile;
             }
             else if (args[0] == "SER")
             {
-                qs.ConnectionType = ConnectionType.RS;
+                qs.ConnectionType = ConnectionType.SERIAL;
                 myCLI.PortName = args[1];
                 myCLI.OpenSerialConnection(false);
             }

@@ -548,6 +548,18 @@ namespace IXBERIO.Properties {
             }
         }
 
+        internal static string DEFAULT_MCA_SERIAL_NUM {
+            get {
+                return ResourceManager.GetString("DEFAULT_MCA_SERIAL_NUM", resourceCulture);
+            }
+        }
+
+        internal static string DEFAULT_ACA_SERIAL_NUM {
+            get {
+                return ResourceManager.GetString("DEFAULT_ACA_SERIAL_NUM", resourceCulture);
+            }
+        }
+
         internal static string DEFAULT_SIRIUS_CHANNEL_LISTINGS {
             get {
                 return ResourceManager.GetString("DEFAULT_SIRIUS_CHANNEL_LISTINGS", resourceCulture);
@@ -1952,36 +1964,36 @@ namespace IXBERIO.Properties {
             }
         }
 
-        internal static string CALLAREL_C5_NAME {
+        internal static string SCS_C5_NAME {
             get {
-                return ResourceManager.GetString("CALLAREL_C5_NAME", resourceCulture);
+                return ResourceManager.GetString("SCS_C5_NAME", resourceCulture);
             }
         }
 
-        internal static string CALLAREL_C5_SHORT_NAME {
+        internal static string SCS_C5_SHORT_NAME {
             get {
-                return ResourceManager.GetString("CALLAREL_C5_SHORT_NAME", resourceCulture);
+                return ResourceManager.GetString("SCS_C5_SHORT_NAME", resourceCulture);
             }
         }
 
-        internal static string CALLAREL_E5_NAME {
+        internal static string SCS_E5_NAME {
             get {
-                return ResourceManager.GetString("CALLAREL_E5_NAME", resourceCulture);
+                return ResourceManager.GetString("SCS_E5_NAME", resourceCulture);
             }
         }
 
-        internal static string CALLAREL_E5_SHORT_NAME {
+        internal static string SCS_E5_SHORT_NAME {
             get {
-                return ResourceManager.GetString("CALLAREL_E5_SHORT_NAME", resourceCulture);
+                return ResourceManager.GetString("SCS_E5_SHORT_NAME", resourceCulture);
             }
         }
 
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
-        internal static System.Drawing.Bitmap CALLAREL_splash {
+        internal static System.Drawing.Bitmap SCS_splash {
             get {
-                object obj = ResourceManager.GetObject("CALLAREL_splash", resourceCulture);
+                object obj = ResourceManager.GetObject("SCS_splash", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

@@ -24,7 +24,6 @@ namespace IxneTro
         protected TreeView treeView;
         protected NotifyIcon ConnectionStatus;
         protected Image SplashImage;
-        protected Form splash;
 
         protected string myFileName = "";
         protected RVTreeDefinitions myDefinitions;
@@ -64,7 +63,7 @@ namespace IxneTro
         /// <summary>Shows the splash image for a moment, above the windows that follow.</summary>
         public void ShowSplash()
         {
-            splash = new Form();
+            Form splash = new Form();
             splash.FormBorderStyle = FormBorderStyle.None;
             splash.StartPosition = FormStartPosition.CenterScreen;
             splash.ShowInTaskbar = false;

@@ -100,6 +100,7 @@ namespace Tests
 
             Assert.Equal(new[] { "QuickStart", "EnterProductKey", "HiddenSearchForm", "MessageBoxForm",
                 "QuickStart", "EnterProductKey", "HiddenSearchForm", "MessageBoxForm", "QuickStart" }, seen.ToArray());
+            Assert.Contains("<- R 0.13.1", controller.StandardOutput.ReadToEnd());
             Assert.False(project.IsOnline);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -85,12 +86,16 @@ namespace Tests
         public void StartRefusesFilesAndArgumentsThatAreNotProjects()
         {
             StandIns.StartProgram("OFF");
-            int messages = 0;
-            Timer driver = StandIns.OnDialog(form => { messages++; form.Close(); });
+            List<string> messages = new List<string>();
+            FieldInfo text = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic).GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            Timer driver = StandIns.OnDialog(form => { messages.Add((string)text.GetValue(form)); form.Close(); });
             Assert.True(new ACAE5Project(new[] { "OFF", "notes.txt" }).IsDisposed);
             Assert.True(new ACAE5Project(new[] { "PROJECT" }).IsDisposed);
+            string missing = Path.Combine(TempDir(), "house" + R.APPLICATION_EXTENSION);
+            Assert.False(new ACAE5Project(new[] { "OFF", missing }).IsDisposed);
             driver.Stop();
-            Assert.Equal(2, messages);
+            Assert.Equal(3, messages.Count);
+            Assert.Equal("The file " + missing + " could not be opened as an SCS-E5 project.", messages[2]);
         }
 
         [Fact]

@@ -121,7 +121,8 @@ namespace IxneTro
             {
                 case ProgramEntryMethod.SavedFile:
                 case ProgramEntryMethod.RecentFile:
-                    OpenProjectFile(qs.FileName);
+                    if (!String.IsNullOrEmpty(qs.FileName))
+                        OpenProjectFile(qs.FileName);
                     break;
                 case ProgramEntryMethod.FromDevice:
                     CLI.Interface = this;

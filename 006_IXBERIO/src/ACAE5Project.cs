@@ -87,7 +87,7 @@ namespace IXBERIO
                         Init(qs);
                         return;
                     }
-                    OpenProjectFile(myFileName);
+                    OpenProjectFile(ew);
                 }
                 else
                     qs.EntryMethod = ProgramEntryMethod.NewFile;

@@ -39,6 +39,12 @@ namespace Org.Mentalis.Security.Ssl
         private string host;
         private SecureNetworkStream stream;
 
+        /// <summary>Creates a client that is not connected.</summary>
+        public SecureTcpClient()
+        {
+            client = new TcpClient();
+        }
+
         /// <summary>Connects to a host and port.</summary>
         public SecureTcpClient(string host, int port)
         {

@@ -29,6 +29,7 @@ namespace Tests
         [Fact]
         public void RvcliReadsValuesFromTheController()
         {
+            Assert.False(new RVCLI("ACA-E5").Connected);
             Process controller = StandIns.Controller("ACA-E5");
             try
             {
@@ -107,14 +108,36 @@ namespace Tests
         [Fact]
         public void SilentDeviceTakesTheProjectOffLine()
         {
-            ScriptedDevice device = new ScriptedDevice(new Dictionary<string, string>());
+            // a serial port that can't be opened leaves the project off line
+            Assert.False(StandIns.StartProgram("SER", "/tmp/no-such-port").IsOnline);
+
+            ScriptedDevice device = new ScriptedDevice(new Dictionary<string, string>
+            {
+                { "R 0.13.1", "S 00:11|:22:33:44:55" },
+                { "R 0.1", null }
+            });
             try
             {
                 ACAE5Project project = StandIns.StartProgram("ETH", "127.0.0.1");
                 Assert.True(project.IsOnline);
                 Assert.Same(project, project.CLI.Interface);
 
+                // a response that comes in two reads is read whole; a device that closes takes the project off line
+                project.CLI.WriteString("R 0.13.1");
+                Assert.True(StandIns.Pump(() => project.CLI.LastResult == "00:11:22:33:44:55", 5000));
+                project.CLI.ExpectingClose = true;
+                project.CLI.WriteString("R 0.1");
+                Assert.True(StandIns.Pump(() => !project.IsOnline, 5000));
+
+                // a new connection stops the timer of a request left unanswered on the old one
                 project.CLI.TcpTimeout = 300;
+                project.CLI.OpenIPConnection(false);
+                project.CLI.WriteString("R 0.0");
+                project.CLI.OpenIPConnection(false);
+                project.IsOnline = project.IsConnected = true;
+                project.CLI.ExpectingClose = true;
+                Assert.False(StandIns.Pump(() => !project.IsOnline, 1000));
+
                 project.CLI.ExpectingClose = true;
                 project.CLI.WriteString("R 0.0");
                 Assert.True(StandIns.Pump(() => !project.IsOnline, 5000));
@@ -148,6 +171,7 @@ namespace Tests
             {
                 StandIns.Stop(dns);
             }
+            Assert.Empty(RVCLI.ANameLookup("ns.tunnels.aca-e5.example", IPAddress.Loopback));
         }
     }
 }

@@ -110,7 +110,8 @@ namespace Tests
                 { "R 0.0", "S MCA-C5" },
                 { "R 1.1", "N 2.2 \"7\"\nS 42" },
                 { "R 1.2", "E" },
-                { "S 1.3", "N 1.3 \"7\"" }
+                { "S 1.3", "N 1.3 \"7\"" },
+                { "R 1.4", null }
             });
             try
             {
@@ -122,8 +123,9 @@ namespace Tests
                 Transaction("S 1.3");
                 Assert.Equal(new[] { "42", "E", "7" }, values);
 
-                IOManager.Stop();
-                WaitFor(IOState.EXITING);
+                // a read of a fixed size fails when the device closes before it is full
+                IOManager.ReadBufferSize = 4;
+                Assert.Equal("Connection lost.", Transaction("R 1.4").Message);
             }
             finally
             {

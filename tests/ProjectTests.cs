@@ -48,6 +48,23 @@ namespace Tests
             ACAE5Project project = StandIns.StartProgram("OFF");
             Assert.False(RunOptions(project, form => Click(form, "cancel")));
 
+            // on line, a new project whose product key is cancelled, then the options closed: nothing starts
+            int options = 0;
+            Assert.False(RunOptions(project, form =>
+            {
+                if (form is EnterProductKey)
+                    form.DialogResult = DialogResult.Cancel;
+                else if (form is QuickStart && options++ == 0)
+                {
+                    StandIns.Find<RadioButton>(form, "onlineProgrammingButton").Checked = true;
+                    Click(form, "createNewProject");
+                }
+                else if (form is QuickStart)
+                    form.Close();
+                else
+                    form.DialogResult = DialogResult.Yes;
+            }));
+
             project.SetCustomerInfo(CustomerInfoFields.FirstName, "Ann");
             Assert.True(RunOptions(project, form =>
             {
@@ -69,6 +86,7 @@ namespace Tests
         public void OptionsDialogKeepsItsChoicesInTheRegistry()
         {
             ACAE5Project project = StandIns.StartProgram("OFF");
+            Registry.CurrentUser.DeleteSubKeyTree(project.RegistryPath);
             QuickStart first = new QuickStart(project, QuickStartType.Full);
             first.Show();
             StandIns.Find<RadioButton>(first, "onlineProgrammingButton").Checked = true;
@@ -91,11 +109,12 @@ namespace Tests
             Timer driver = StandIns.OnDialog(form => { messages.Add((string)text.GetValue(form)); form.Close(); });
             Assert.True(new ACAE5Project(new[] { "OFF", "notes.txt" }).IsDisposed);
             Assert.True(new ACAE5Project(new[] { "PROJECT" }).IsDisposed);
+            Assert.True(new ACAE5Project(new[] { "ETH" }).IsDisposed);
             string missing = Path.Combine(TempDir(), "house" + R.APPLICATION_EXTENSION);
             Assert.False(new ACAE5Project(new[] { "OFF", missing }).IsDisposed);
             driver.Stop();
-            Assert.Equal(3, messages.Count);
-            Assert.Equal("The file " + missing + " could not be opened as an SCS-E5 project.", messages[2]);
+            Assert.Equal(4, messages.Count);
+            Assert.Equal("The file " + missing + " could not be opened as an SCS-E5 project.", messages[3]);
         }
 
         [Fact]

@@ -9,6 +9,7 @@ namespace Tests
     /// <summary>
     /// A device on 127.0.0.1:9620 that answers each line with the reply scripted for it,
     /// and stays silent on lines with no reply (a device that stopped answering).
+    /// A reply is sent in parts split at '|'; a null reply closes the connection.
     /// </summary>
     internal class ScriptedDevice
     {
@@ -30,8 +31,14 @@ namespace Tests
                             string reply;
                             if (replies.TryGetValue(line.Trim(), out reply))
                             {
-                                byte[] bytes = System.Text.Encoding.ASCII.GetBytes(reply + "\n");
-                                client.GetStream().Write(bytes, 0, bytes.Length);
+                                if (reply == null)
+                                    break;
+                                foreach (string part in (reply + "\n").Split('|'))
+                                {
+                                    byte[] bytes = System.Text.Encoding.ASCII.GetBytes(part);
+                                    client.GetStream().Write(bytes, 0, bytes.Length);
+                                    Thread.Sleep(part.EndsWith("\n") ? 0 : 100);
+                                }
                             }
                         }
                     }

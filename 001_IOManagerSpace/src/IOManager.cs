@@ -225,6 +225,9 @@ namespace IOManagerSpace
         {
             Instance.myIO.Close();
             StopKeepAliveTimer();
+            Instance.ioWorker.Dispose();
+            Instance.ioBegin.Close();
+            Instance.Dispose();
             ioMgr = null;
         }
 

@@ -554,6 +554,7 @@ namespace IOManagerSpace
                 if (ConnectionParms.ControllerType.Contains("ACA") // ACAU4, ACAE4, ACAF4, ACAE5, ACAU5, ACAF5
                     && this.DoesProductKeyConfirm() == false) // Check to see if ACA is authorized for Virtual use
                 {
+                    this.Close();
                     return new IOResponse(Status.FAILED, IOState.CONNECTING, "Product key incorrect.");
                 }
             }
@@ -594,6 +595,10 @@ namespace IOManagerSpace
                 while (totalRead <= IOManager.ReadBufferSize)
                 {
                     read = socket.Receive(result, totalRead, messageSize, SocketFlags.None);
+                    if (read == 0)
+                    {
+                        throw new IOException("The controller closed the connection.");
+                    }
                     totalRead += read;
                     messageSize -= read;
                 }

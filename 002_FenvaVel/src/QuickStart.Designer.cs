@@ -17,6 +17,8 @@ namespace FenvaVel
             {
                 components.Dispose();
             }
+            if (disposing && regKey != null)
+                regKey.Close();
             base.Dispose(disposing);
         }
 

@@ -158,7 +158,7 @@ namespace FenvaVel
             InvalidKeyEvent += InvalidProductKey;
 
             //setup registry stuff
-            regKey = Registry.CurrentUser.OpenSubKey(myParent.RegistryPath, true);
+            regKey = Registry.CurrentUser.CreateSubKey(myParent.RegistryPath);
             InitMRUComboBox(); //another part of registry stuff
 
             //registry must not be null
@@ -345,6 +345,7 @@ namespace FenvaVel
                         }
                     }
                 }
+                regMRU.Close();
             }
 
             //by default, select the first entry
@@ -489,7 +490,10 @@ namespace FenvaVel
                 prodKeyForm.ShowDialog();
 
                 if (prodKeyForm.Result != DialogResult.OK)
+                {
+                    isCanceled = true;
                     return;
+                }
                 else
                     SerialNumber = prodKeyForm.SelectedSerialNumber;
             }

@@ -99,13 +99,15 @@ namespace IxneTro
         /// </summary>
         public bool ShowStartupOptions()
         {
-            QuickStart qs = new QuickStart(this, QuickStartType.Full);
-            qs.ShowDialog();
+            using (QuickStart qs = new QuickStart(this, QuickStartType.Full))
+            {
+                qs.ShowDialog();
 
-            if (qs.Canceled)
-                return false;
+                if (qs.Canceled)
+                    return false;
 
-            Init(qs);
+                Init(qs);
+            }
             return true;
         }
 

@@ -394,14 +394,14 @@ namespace IxneTro
             string linkBack = Properties.Resources.GOOGLE_MAPS;
 
             // build the actual link using the customer info
-            // by replacing spaces with HTML encoded spaces
-            linkBack = linkBack + Properties.Resources.START_ADDRESS + address.Text.Replace(Properties.Resources.SPACE, Properties.Resources.HTML_SPACE) +
+            // by encoding it for the link
+            linkBack = linkBack + Properties.Resources.START_ADDRESS + Uri.EscapeDataString(address.Text) +
                 Properties.Resources.HTML_COMMA;
 
-            linkBack = linkBack + city.Text.Replace(Properties.Resources.SPACE, Properties.Resources.HTML_SPACE) +
+            linkBack = linkBack + Uri.EscapeDataString(city.Text) +
                 Properties.Resources.HTML_COMMA;
 
-            linkBack = linkBack + state.Text.Replace(Properties.Resources.SPACE, Properties.Resources.HTML_SPACE);
+            linkBack = linkBack + Uri.EscapeDataString(state.Text);
 
             ProcessStartInfo info = new ProcessStartInfo();
             info.Verb = Properties.Resources.OPEN;
@@ -428,21 +428,33 @@ namespace IxneTro
         // values were being changed.
         private void phone1Type_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (IsDrawing)
+                return;
+
             myParent.SetCustomerInfo(CustomerInfoFields.Phone1Type, phone1Type.Text);
         }
 
         private void phone2Type_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (IsDrawing)
+                return;
+
             myParent.SetCustomerInfo(CustomerInfoFields.Phone2Type, phone2Type.Text);
         }
 
         private void dealerPhone1Type_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (IsDrawing)
+                return;
+
             myParent.SetDealerInfo(DealerInfoFields.Phone1Type, dealerPhone1Type.Text);
         }
 
         private void dealerPhone2Type_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (IsDrawing)
+                return;
+
             myParent.SetDealerInfo(DealerInfoFields.Phone2Type, dealerPhone2Type.Text);
         }
     }

@@ -49,6 +49,9 @@ namespace RVCLISharp
 		/// </summary>
 		protected byte[] ipBuffer = new byte[RVCLI.bufferSize];
 
+		/// <summary>Holds the start of a TCP response whose newline has not been received yet.</summary>
+		private string ipPartial = "";
+
 		/// <summary>Contains the last RVCLI command sent by the system.</summary>
 		protected string LastMessage;
 
@@ -103,6 +106,7 @@ namespace RVCLISharp
 		/// <param name="product_name">The name.</param>
 		public RVCLI(string product_name)
 		{
+			myclient = new SecureTcpClient();
 			myclient.NoDelay = true;
 			myclient.SendBufferSize = 128;
 			myclient.ReceiveBufferSize = 128;
@@ -222,7 +226,13 @@ namespace RVCLISharp
 			// If the tunnel's DNS server has an address, ask it directly...
 			if ( anamerecords.Length > 0 ) {
 				// Find the corresponding SRV record.
-				SRVRecord[] srvrecords = Resolver.SRVLookup(sessionID + "._rvcli._tcp.tunnels.aca-e5.example", anamerecords[0].IPAddress);
+				SRVRecord[] srvrecords;
+				try {
+					srvrecords = Resolver.SRVLookup(sessionID + "._rvcli._tcp.tunnels.aca-e5.example", anamerecords[0].IPAddress);
+				}
+				catch (Exception) {
+					srvrecords = new SRVRecord[0];
+				}
 
 				// Check if the support tunnel record is there.
 				if ( srvrecords.Length == 0 ) {
@@ -235,7 +245,13 @@ namespace RVCLISharp
 				myPortNum = (ushort)srvrecords[0].Port;
 			}
 			else { // Otherwise ask the local DNS server.
-				SRVRecord[] srvrecords = Resolver.SRVLookup(sessionID + "._rvcli._tcp.tunnels.aca-e5.example", servers[0]);
+				SRVRecord[] srvrecords;
+				try {
+					srvrecords = Resolver.SRVLookup(sessionID + "._rvcli._tcp.tunnels.aca-e5.example", servers[0]);
+				}
+				catch (Exception) {
+					srvrecords = new SRVRecord[0];
+				}
 
 				// Check if there are no records for the support tunnel.
 				if ( srvrecords.Length == 0 ) {
@@ -251,7 +267,7 @@ namespace RVCLISharp
 			// Connect to the support tunnel
 			OpenIPConnection(false);
 
-			return true;
+			return Connected;
 		}
 
 		/// <summary>
@@ -309,7 +325,13 @@ namespace RVCLISharp
 
 			Request dnsRequest = new Request();
 			dnsRequest.AddQuestion(new Question(domain, DnsType.A, DnsClass.IN));
-			Response dnsResponse = Resolver.Lookup(dnsRequest, dnsServer);
+			Response dnsResponse;
+			try {
+				dnsResponse = Resolver.Lookup(dnsRequest, dnsServer);
+			}
+			catch (Exception) {
+				return new ANameRecord[0];
+			}
 
 			if ( dnsResponse == null ) return null;
 
@@ -433,6 +455,7 @@ namespace RVCLISharp
 
 					// If the user canceled the search, just exit quietly back to the menus.
 					if ( frm.Result == DialogResult.Cancel || frm.SelectedIP == "" ) {
+						isConnecting = false;
 						myParent.IsConnected = false;
 						myParent.IsOnline = false;
 						return;
@@ -453,6 +476,7 @@ namespace RVCLISharp
 
 				myType = ConnectionType.ETHERNET;
 
+				if ( rvcliTimeout != null ) rvcliTimeout.Stop();
 				rvcliTimeout = new Timer();
 				rvcliTimeout.Interval = tcp_timeout;
 				rvcliTimeout.Tick += new EventHandler(ConnectionTimeout);
@@ -472,7 +496,7 @@ namespace RVCLISharp
 
 			if ( streamWriter == null ) return;
 
-			networkStream.BeginRead(ipBuffer, 0, ipBuffer.Length, new AsyncCallback(IpMessageReceived), null);
+			networkStream.BeginRead(ipBuffer, 0, ipBuffer.Length, new AsyncCallback(IpMessageReceived), networkStream);
 
 			expectingClose = false;
 		}
@@ -488,6 +512,7 @@ namespace RVCLISharp
 
 				myType = ConnectionType.ETHERNET;
 
+				if ( rvcliTimeout != null ) rvcliTimeout.Stop();
 				rvcliTimeout = new Timer();
 				rvcliTimeout.Interval = tcp_timeout;
 				rvcliTimeout.Tick += new EventHandler(ConnectionTimeout);
@@ -504,7 +529,7 @@ namespace RVCLISharp
 
 			if ( streamWriter == null ) return;
 
-			networkStream.BeginRead(ipBuffer, 0, ipBuffer.Length, new AsyncCallback(IpMessageReceived), null);
+			networkStream.BeginRead(ipBuffer, 0, ipBuffer.Length, new AsyncCallback(IpMessageReceived), networkStream);
 		}
 
 		/// <summary>Opens a serial connection to a device.</summary>
@@ -550,7 +575,7 @@ namespace RVCLISharp
 
 			expectingClose = false;
 
-			return true;
+			return mySerialPort != null;
 		}
 
 		/// <summary>Creates a serial port using the name argument and opens it.</summary>
@@ -582,11 +607,15 @@ namespace RVCLISharp
 		/// <summary>INTERNAL METHOD, this receives data from the TCP connection.</summary>
 		protected void IpMessageReceived(IAsyncResult result)
 		{
-			if ( !Connected || showingError || networkStream == null ) return;
+			if ( !Connected || showingError || networkStream == null || result.AsyncState != networkStream ) return;
 
+			int count;
 			try {
 				rvcliTimeout.Stop();
-				networkStream.EndRead(result);
+				count = networkStream.EndRead(result);
+
+				// no bytes: the device closed the connection
+				if ( count == 0 ) throw new IOException("The device closed the connection.");
 			}
 			catch (Exception) {
 				if ( !isConnecting ) {
@@ -602,14 +631,17 @@ namespace RVCLISharp
 				System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
 
 				int i = 0;
-				LastResult = "";
+				LastResult = ipPartial;
+				ipPartial = "";
 				if ( read_buffer_size < 0 ) {
 					while ( ipBuffer[i] != '\n' ) {
 						LastResult += (char)ipBuffer[i];
 						i++;
-                        if ( i >= bufferSize )
+                        if ( i >= count )
                         {
-                            return;
+                            // the rest of the response comes with the next read
+                            ipPartial = LastResult;
+                            break;
                         }
 					}
 				}
@@ -651,7 +683,7 @@ namespace RVCLISharp
 
 				ipBuffer = new byte[bufferSize];
 
-				networkStream.BeginRead(ipBuffer, 0, ipBuffer.Length, new AsyncCallback(IpMessageReceived), null);
+				networkStream.BeginRead(ipBuffer, 0, ipBuffer.Length, new AsyncCallback(IpMessageReceived), networkStream);
 			}
 			catch (Exception) {
 				showingError = true;
@@ -660,7 +692,7 @@ namespace RVCLISharp
 				showingError = false;
 			}
 
-			if ( myParent != null )
+			if ( myParent != null && ipPartial == "" )
 				myParent.AddToIncoming(LastResult);
 		}
 
@@ -737,8 +769,10 @@ namespace RVCLISharp
 		/// <summary>Closes the current connection.</summary>
 		public void Close()
 		{
-			if ( mySerialPort != null )
+			if ( mySerialPort != null ) {
 				mySerialPort.DataReceived -= serialDataHandler;
+				mySerialPort.Close();
+			}
 
 			if ( streamReader != null )
 				streamReader.Close();

@@ -156,7 +156,7 @@ namespace RVCLISharp
 			}
 			else {
 				current_checking_port++;
-				if ( current_checking_port != num_com_ports ) {
+				if ( current_checking_port < num_com_ports ) {
 					if ( NextPortEvent.Method != null && NextPortEvent.Target != null ) {
 						this.BeginInvoke(NextPortEvent);
 					}
@@ -177,7 +177,7 @@ namespace RVCLISharp
 			waitForResponse.Stop();
 
 			current_checking_port++;
-			if ( current_checking_port == num_com_ports ) {
+			if ( current_checking_port >= num_com_ports ) {
 				MessageBox.Show("No connected controllers were found.");
 				TryToClose();
 			}
@@ -211,7 +211,7 @@ namespace RVCLISharp
 		protected void IncrementPort()
 		{
 			current_checking_port++;
-			if ( current_checking_port == num_com_ports ) {
+			if ( current_checking_port >= num_com_ports ) {
 				MessageBox.Show("No connected controllers were found.");
 				TryToClose();
 			}

@@ -58,7 +58,7 @@ namespace IXBERIO
 
             IsOnline = true;
             IsConnected = IsOnline;
-            if (args[0] == "ETH")
+            if (args[0] == "ETH" && args.Length >= 2)
             {
                 qs.ConnectionType = ConnectionType.ETHERNET;
                 myCLI.Address = args[1];
@@ -92,11 +92,12 @@ namespace IXBERIO
                 else
                     qs.EntryMethod = ProgramEntryMethod.NewFile;
             }
-            else if (args[0] == "SER")
+            else if (args[0] == "SER" && args.Length >= 2)
             {
                 qs.ConnectionType = ConnectionType.SERIAL;
                 myCLI.PortName = args[1];
-                myCLI.OpenSerialConnection(false);
+                IsOnline = myCLI.OpenSerialConnection(false);
+                IsConnected = IsOnline;
             }
             else
             {
@@ -192,6 +193,7 @@ namespace IXBERIO
                         string value = o_key.GetValueNames()[i];
                         key.SetValue(value, o_key.GetValue(value));
                     }
+                    o_key.Close();
                     Registry.CurrentUser.DeleteSubKey(IXBERIO.Properties.Resources.SCS_E5_NAME);
                 }
                 else

@@ -226,13 +226,7 @@ namespace RVCLISharp
 			// If the tunnel's DNS server has an address, ask it directly...
 			if ( anamerecords.Length > 0 ) {
 				// Find the corresponding SRV record.
-				SRVRecord[] srvrecords;
-				try {
-					srvrecords = Resolver.SRVLookup(sessionID + "._rvcli._tcp.tunnels.aca-e5.example", anamerecords[0].IPAddress);
-				}
-				catch (Exception) {
-					srvrecords = new SRVRecord[0];
-				}
+				SRVRecord[] srvrecords = SRVLookup(sessionID + "._rvcli._tcp.tunnels.aca-e5.example", anamerecords[0].IPAddress);
 
 				// Check if the support tunnel record is there.
 				if ( srvrecords.Length == 0 ) {
@@ -245,13 +239,7 @@ namespace RVCLISharp
 				myPortNum = (ushort)srvrecords[0].Port;
 			}
 			else { // Otherwise ask the local DNS server.
-				SRVRecord[] srvrecords;
-				try {
-					srvrecords = Resolver.SRVLookup(sessionID + "._rvcli._tcp.tunnels.aca-e5.example", servers[0]);
-				}
-				catch (Exception) {
-					srvrecords = new SRVRecord[0];
-				}
+				SRVRecord[] srvrecords = SRVLookup(sessionID + "._rvcli._tcp.tunnels.aca-e5.example", servers[0]);
 
 				// Check if there are no records for the support tunnel.
 				if ( srvrecords.Length == 0 ) {
@@ -347,6 +335,22 @@ namespace RVCLISharp
 			returnedResponses.CopyTo(records);
 
 			return records;
+		}
+
+		/// <summary>
+		/// Wraps the SRV lookup like the lookups above.
+		/// </summary>
+		/// <param name="domain">The domain to look up.</param>
+		/// <param name="dnsServer">The DNS server to query.</param>
+		/// <returns>The SRV records found for the domain, none if the server can't be asked.</returns>
+		private static SRVRecord[] SRVLookup(string domain, IPAddress dnsServer)
+		{
+			try {
+				return Resolver.SRVLookup(domain, dnsServer);
+			}
+			catch (Exception) {
+				return new SRVRecord[0];
+			}
 		}
 
 		/// <summary>Defines whether SSL is used for the next connection.</summary>

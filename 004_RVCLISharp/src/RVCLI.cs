@@ -773,6 +773,10 @@ namespace RVCLISharp
 		/// <summary>Closes the current connection.</summary>
 		public void Close()
 		{
+			// a read that this close ends finds no stream, so it is no lost connection
+			SecureNetworkStream stream = networkStream;
+			networkStream = null;
+
 			if ( mySerialPort != null ) {
 				mySerialPort.DataReceived -= serialDataHandler;
 				mySerialPort.Close();
@@ -784,10 +788,8 @@ namespace RVCLISharp
 			if ( streamWriter != null )
 				streamWriter.Close();
 
-			if ( networkStream != null ) {
-				networkStream.Close();
-				networkStream = null;
-			}
+			if ( stream != null )
+				stream.Close();
 
 			if ( myclient != null )
 				myclient.Close();

@@ -52,7 +52,7 @@ namespace FenvaVel
         /// Delegate for responding to a close event
         /// </summary>
         public delegate void RequiredCloseDelegate();
-        private RequiredCloseDelegate f;
+        private RequiredCloseDelegate requiredClose;
         /// <summary>
         /// Event handler triggered upon a delegate being called
         /// </summary>
@@ -60,11 +60,11 @@ namespace FenvaVel
         {
             add
             {
-                f += value;
+                requiredClose += value;
             }
             remove
             {
-                f -= value;
+                requiredClose -= value;
             }
         }
 
@@ -72,7 +72,7 @@ namespace FenvaVel
         /// Delegate for responding to an invalid product key being entered
         /// </summary>
         public delegate void InvalidKeyDelegate();
-        private InvalidKeyDelegate h;
+        private InvalidKeyDelegate invalidKey;
         /// <summary>
         /// Event handler triggered if the product key entered by the user is invalid
         /// </summary>
@@ -80,11 +80,11 @@ namespace FenvaVel
         {
             add
             {
-                h += value;
+                invalidKey += value;
             }
             remove
             {
-                h -= value;
+                invalidKey -= value;
             }
         }
 
@@ -423,11 +423,11 @@ namespace FenvaVel
                     verified_key = true;
                 }
                 else
-                    Invoke(h);
+                    Invoke(invalidKey);
             }
             catch (Exception)
             {
-                Invoke(h);
+                Invoke(invalidKey);
             }
 
             CheckForClose();
@@ -464,8 +464,8 @@ namespace FenvaVel
         {
             try
             {
-                if (f != null && f.Method != null)
-                    Invoke(f);
+                if (requiredClose != null && requiredClose.Method != null)
+                    Invoke(requiredClose);
             }
             catch (Exception)
             {

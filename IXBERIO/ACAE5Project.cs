@@ -47,7 +47,7 @@ namespace IXBERIO
 
             myCLI = new RVCLI(this, IXBERIO.Properties.Resources.PRODUCT_NAME);
 
-            String ew;
+            String fileName;
             QuickStart qs = new QuickStart(this, QuickStartType.Full);
 
             myCLI.Interface = this;
@@ -72,22 +72,22 @@ namespace IXBERIO
                 if (args.Length >= 2)
                 {
                     qs.EntryMethod = ProgramEntryMethod.SavedFile;
-                    ew = args[1];
+                    fileName = args[1];
                     for (int i = 2; i < args.Length; ++i)
-                        ew += " " + args[i];
-                    if (!IsMyFile(ew))
+                        fileName += " " + args[i];
+                    if (!IsMyFile(fileName))
                     {
                         MessageBox.Show("The chosen file is not an " + applicationShortName + " project file.");
                         Dispose();
                         return;
                     }
-                    if(File.Exists(ew))
+                    if(File.Exists(fileName))
                     {
-                        qs.FileName = ew;
+                        qs.FileName = fileName;
                         Init(qs);
                         return;
                     }
-                    OpenProjectFile(ew);
+                    OpenProjectFile(fileName);
                 }
                 else
                     qs.EntryMethod = ProgramEntryMethod.NewFile;

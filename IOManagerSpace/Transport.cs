@@ -67,15 +67,14 @@ namespace IOManagerSpace
                 Queue<MappedElement> responseElementQ = IOManager.ResponseElementQ;
                 int requestQCnt = requestQ.Count;
                 int responseQCnt = responseElementQ.Count;
-                string respElements = responseQCnt.ToString();
                 System.Diagnostics.Trace.WriteLine("ReqQCount  = " + requestQCnt.ToString());
-                System.Diagnostics.Trace.WriteLine("RespQCount = " + respElements);
+                System.Diagnostics.Trace.WriteLine("RespQCount = " + responseQCnt.ToString());
                 
                 if (requestQCnt != 0)
                 {
                     // Now deque all the requests and start going
                     int rqIdx = 0;
-                    if (requestQ.Peek().message.Contains("stop"))
+                    if (requestQ.Peek().message.Contains(IOManager.STOP))
                     {
                         return ExitNow();
                     }
@@ -617,8 +616,7 @@ namespace IOManagerSpace
 
             socket.SendBufferSize = input.Length + 1;
 
-            object temp = input + "\n";
-            byte[] inputBytes = System.Text.Encoding.UTF8.GetBytes(temp.ToString());  
+            byte[] inputBytes = System.Text.Encoding.UTF8.GetBytes(input + "\n");
 
             socket.SendBufferSize = inputBytes.Length;
             socket.Send(inputBytes);

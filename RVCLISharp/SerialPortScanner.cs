@@ -64,7 +64,7 @@ namespace RVCLISharp
 
             myProductName = product_name;
 
-            if ( myProductName != "CAV3" )
+            if ( myProductName != Properties.Resources.PRODUCT_NAME_CAV3 )
                 statusLabel.Text = "Please wait while the " + myProductName + " is located...";
         }
 
@@ -245,7 +245,7 @@ namespace RVCLISharp
 			{
 				switch ( myProductName ) {
 					case "ACA-E5":
-						return "CAV3";
+						return Properties.Resources.PRODUCT_NAME_CAV3;
 					default:
 						return "";
 				}

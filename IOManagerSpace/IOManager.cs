@@ -383,7 +383,7 @@ namespace IOManagerSpace
                 ConnectionParms.IsConnected = false;
                 StopKeepAliveTimer();
             }
-            parentScreen.ShowProgress((IOResponse)e.Result);
+            parentScreen.ShowProgress(result);
         }
 
         /// <summary>

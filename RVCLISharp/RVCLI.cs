@@ -632,8 +632,6 @@ namespace RVCLISharp
 			}
 
 			try {
-				System.Xml.XmlDocument xmlDoc = new System.Xml.XmlDocument();
-
 				int i = 0;
 				LastResult = ipPartial;
 				ipPartial = "";
